@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="QRCODE_FENDEVEX.MvcApplication" Language="C#" %>
