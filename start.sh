@@ -6,5 +6,5 @@ dotnet build src/QRCODE_FENDEVEX -nodeReuse:false -p:UseSharedCompilation=false
 fastcgi-mono-server4 /applications=/:$PWD/src/QRCODE_FENDEVEX /socket=tcp:127.0.0.1:9000 &
 fcgi=$!
 nginx -p "$PWD" -c nginx.conf &
-trap "kill $fcgi $!" INT TERM
+trap "kill $fcgi $!; wait" INT TERM
 wait
