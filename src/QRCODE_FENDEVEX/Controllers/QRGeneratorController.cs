@@ -3,6 +3,7 @@ using QRCoder;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Web;
@@ -34,7 +35,7 @@ namespace QRCODE_FENDEVEX.Controllers
         public ActionResult PrintQr(QrModel model)
         {
             QRCodeGenerator qrGenerator = new QRCodeGenerator();
-            DateTime validupto = Convert.ToDateTime(model.ValidUpto);
+            DateTime validupto = Convert.ToDateTime(model.ValidUpto, new CultureInfo("en-IN"));
             string vdate = validupto.ToString("dd/MM/yyyy h:mm:ss tt");
             string qrText = $"Registration No: {model.RegistrationNo}" +
                             $"Form J No: {model.FormNo}" +
