@@ -7,9 +7,9 @@ namespace QRCODE_FENDEVEX.Models
     {
         public string GSTIN { get; set; }
         public string RegistrationNo { get; set; }
-        public string OnwerName1 { get; set; }
+        public string OwnerName1 { get; set; }
 
-        public string OnwerName2 { get; set; }
+        public string OwnerName2 { get; set; }
         public string FormNo { get; set; }
         public string DateTime { get; set; }
 
